@@ -70,7 +70,7 @@ namespace AbsenceService
             {
                 answer = Answer(context.Request);
             }
-            catch (Exception e) when (e is JsonException || e is FormatException || e is ArgumentException)
+            catch (Exception e)
             {
                 answer = Error(400, "invalid_request", e.Message);
             }
