@@ -5,7 +5,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
-using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -26,7 +26,7 @@ namespace AbsenceService
     public static class Program
     {
         private const string ApiPath = "/api/v1/";
-        private static readonly ConcurrentDictionary<string, bool> _tokens = new ConcurrentDictionary<string, bool>();
+        private static readonly HashSet<string> _tokens = new HashSet<string>();
         private static JObject _data;
 
         public static void Main(string[] args)
@@ -106,7 +106,7 @@ namespace AbsenceService
                 }
 
                 string token = Guid.NewGuid().ToString("N");
-                _tokens[token] = true;
+                _tokens.Add(token);
                 return (200, new JObject { ["access_token"] = token, ["token_type"] = "Bearer", ["expires_in"] = 3600 });
             }
 
@@ -116,7 +116,7 @@ namespace AbsenceService
             }
 
             string authorization = request.Headers["Authorization"] ?? "";
-            if (!authorization.StartsWith("Bearer ") || !_tokens.ContainsKey(authorization.Substring(7)))
+            if (!authorization.StartsWith("Bearer ") || !_tokens.Contains(authorization.Substring(7)))
             {
                 return Error(401, "invalid_token", "a bearer token from the token endpoint is required");
             }
