@@ -13,7 +13,9 @@ namespace LanneVio.Tests
         [Fact]
         public async Task GetTokenAsync_ReturnsAccessToken()
         {
-            var token = await new ClientCredentialsFlow(StandIn.Client()).GetTokenAsync();
+            var flow = new ClientCredentialsFlow(StandIn.Client());
+            new ClientCredentialsFlow(new AuthInfo { ClientId = "other-client" });
+            var token = await flow.GetTokenAsync();
 
             Assert.False(String.IsNullOrEmpty(token.AccessToken));
             Assert.Equal("Bearer", token.TokenType);

@@ -7,8 +7,7 @@ namespace LanneVio.Tests
 {
     /// <summary>
     /// Starts the stand-in of stubs/AbsenceService on the port of this project's App.config. The
-    /// tests share one collection, so ClientCredentialsFlow's static AuthInfo is used by one test
-    /// at a time.
+    /// tests share one collection, so one stand-in serves them all.
     /// </summary>
     public sealed class StandIn : IDisposable
     {

@@ -22,10 +22,10 @@ namespace LanneVio.OAuth2.ClientCredentialsFlow
         private static readonly string AuthorityUrl = System.Configuration.ConfigurationManager.AppSettings["oidc:authority"];
         private static readonly string DiscoveryUrl = "/.well-known/openid-configuration";
         /// <summary>
-        /// These fields are static, so all instances share them. Each new instance replaces the
-        /// AuthInfo that every other instance uses.
+        /// Each instance keeps its own AuthInfo; the endpoints from discovery are static, so all
+        /// instances share them.
         /// </summary>
-        private static AuthInfo _authInfo;
+        private readonly AuthInfo _authInfo;
         private static string _tokenEndpoint;
         private static string _issuer;
         private static string _jwksEndpoint;
